@@ -1,0 +1,6 @@
+namespace DataLocalization;
+
+public static class DataLocalizationPermissions
+{
+    public static readonly Permission ViewDynamicTranslations = new("ViewDynamicTranslations");
+}
