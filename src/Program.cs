@@ -1,7 +1,6 @@
 using Microsoft.Extensions.FileProviders;
 
 var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, WebRootPath = "src/wwwroot" });
-builder.Services.AddLocalization();
 builder.Services.AddControllersWithViews()
     .AddViewLocalization()
     .AddRazorOptions(options => options.AreaViewLocationFormats.Add("/src/Views/{1}/{0}.cshtml"));

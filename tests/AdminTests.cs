@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Net;
-using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Xunit;
 
@@ -43,12 +42,13 @@ public class AdminTests : IDisposable
     public async Task EditorSavesFilledTranslationsOnly()
     {
         var client = factory.CreateClient();
-        Assert.Contains("value=\"Accueil\"", await client.GetStringAsync($"{Area}?culture=xx-XX"));
+        var page = await client.GetStringAsync($"{Area}?culture=xx-XX");
+        Assert.Contains("value=\"Accueil\"", page);
+        var form = new Dictionary<string, string> { ["culture"] = "de-DE", ["Menu|Home"] = "Startseite", ["Menu|Blog"] = "Blog", ["Tags|News"] = " " };
+        Assert.Equal(HttpStatusCode.BadRequest, (await client.PostAsync(Area, new FormUrlEncodedContent(form))).StatusCode);
 
-        var response = await client.PostAsync(Area, new FormUrlEncodedContent(new Dictionary<string, string>
-        {
-            ["culture"] = "de-DE", ["Menu|Home"] = "Startseite", ["Menu|Blog"] = "Blog", ["Tags|News"] = " ",
-        }));
+        form["__RequestVerificationToken"] = page.Split("Token\" type=\"hidden\" value=\"")[1].Split('"')[0];
+        var response = await client.PostAsync(Area, new FormUrlEncodedContent(form));
 
         Assert.Contains("\"overall\":{\"translated\":4,\"total\":8", WebUtility.HtmlDecode(await response.Content.ReadAsStringAsync()));
         Assert.Equal(2, TranslationsFile.Load(path).Translations["de-DE"].Count);

@@ -17,11 +17,12 @@ public class AdminController(IConfiguration configuration, IWebHostEnvironment e
     }
 
     [HttpPost]
+    [ValidateAntiForgeryToken]
     public IActionResult Index(string culture, IFormCollection form)
     {
         var file = TranslationsFile.Load(FilePath);
         file.Translations[culture] = form
-            .Where(field => field.Key != "culture" && !string.IsNullOrWhiteSpace(field.Value))
+            .Where(field => field.Key.Contains('|') && !string.IsNullOrWhiteSpace(field.Value))
             .ToDictionary(field => field.Key, field => field.Value.ToString());
         file.Save(FilePath);
         return RedirectToAction(nameof(Statistics));
